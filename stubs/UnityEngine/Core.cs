@@ -183,7 +183,7 @@ namespace UnityEngine
 
 		public override string ToString ()
 		{
-			return "Transform " + position;
+			return "at " + position;
 		}
 	}
 
