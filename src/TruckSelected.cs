@@ -12,8 +12,6 @@ public class TruckSelected : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		GameManager.Instance.Vehicle = 2;
-		
 		Mat = gameObject.GetComponent<Renderer>();
 		// Values 1 to 5 select Truck1Mat to Truck5Mat; any other value leaves the current material
 		// in place.
