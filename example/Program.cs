@@ -166,8 +166,10 @@ public static class Program
 	{
 		string[] words = line.Split (new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
 		string name = words.Length > 1 ? words [1] : null;
+		if (words.Length == 0)
+			return;
 		try {
-			switch (words.Length == 0 ? "" : words [0]) {
+			switch (words [0]) {
 			case "press":
 				Button button = Find (name).GetComponent<Button> () ?? throw new ArgumentException (name + " is no button");
 				if (button.gameObject.activeSelf && button.interactable)
@@ -213,7 +215,6 @@ public static class Program
 			}
 			Engine.Frame (Step);
 		} catch (Exception e) {
-			Engine.keyDown = null;
 			Console.WriteLine (e.Message);
 		}
 	}
