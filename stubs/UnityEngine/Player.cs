@@ -59,8 +59,9 @@ namespace UnityEngine
 					behaviour.Call ("Update");
 			}
 			foreach (Timer timer in timers.ToArray ()) {
-				if (now < timer.at - 0.0001 || !timers.Remove (timer))
+				if (now < timer.at - 0.0001)
 					continue;
+				timers.Remove (timer);
 				if (timer.routine == null)
 					timer.owner.Call (timer.method);
 				else
