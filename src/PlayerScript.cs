@@ -10,7 +10,7 @@ public class PlayerScript : MonoBehaviour
 	public Image Parking_Image;
 	public GameObject fade_image;
 
-	int a;
+	int parked;
 
 	// Use this for initialization
 	void Start () 
@@ -35,9 +35,9 @@ public class PlayerScript : MonoBehaviour
 				// 0.1 per second, so a bar starting from 0 needs 10 s of staying inside.
 				Parking_Image.GetComponent<Image>().fillAmount += 0.1f * Time.deltaTime;
 			}
-			// fillAmount is clamped to 1, so the exact equality holds once the bar overshoots; a
-			// latches so completion runs once.
-			if(Parking_Image.GetComponent<Image>().fillAmount==1 && a==0)
+			// fillAmount is clamped to 1, so the exact equality holds once the bar overshoots;
+			// parked latches so completion runs once.
+			if(Parking_Image.GetComponent<Image>().fillAmount==1 && parked==0)
 			{
 				print ("PlayerScript : ParkingCompleted");
 				Destroy (other.gameObject);
@@ -48,7 +48,7 @@ public class PlayerScript : MonoBehaviour
 				gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 				GameObject.Find ("RCCCanvas").GetComponent<timerscript> ().enabled = false;
 				Invoke ("End",3);
-				a = 1;
+				parked = 1;
 			}
 		}
 
@@ -59,7 +59,7 @@ public class PlayerScript : MonoBehaviour
 				print ("PlayerScript : Truck Triggs With PumpStop");
 				Parking_Image.GetComponent<Image>().fillAmount += 0.1f * Time.deltaTime;
 			}
-			if(Parking_Image.GetComponent<Image>().fillAmount==1 && a==0)
+			if(Parking_Image.GetComponent<Image>().fillAmount==1 && parked==0)
 			{
 				print ("PlayerScript : ParkingCompleted");
 				Destroy (other.gameObject);
@@ -67,7 +67,7 @@ public class PlayerScript : MonoBehaviour
 				gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 				GameObject.Find ("RCCCanvas").GetComponent<timerscript> ().enabled = false;
 				Invoke ("End",2);
-				a = 1;
+				parked = 1;
 			}
 		}
 
@@ -78,7 +78,7 @@ public class PlayerScript : MonoBehaviour
 				print ("PlayerScript : Truck Triggs With Destination");
 				Parking_Image.GetComponent<Image>().fillAmount += 0.1f * Time.deltaTime;
 			}
-			if(Parking_Image.GetComponent<Image>().fillAmount==1 && a==0)
+			if(Parking_Image.GetComponent<Image>().fillAmount==1 && parked==0)
 			{
 				print ("PlayerScript : Destination");
 				Destroy (other.gameObject);
@@ -86,7 +86,7 @@ public class PlayerScript : MonoBehaviour
 				gameObject.GetComponent<Rigidbody> ().isKinematic = true;
 				GameObject.Find ("RCCCanvas").GetComponent<timerscript> ().enabled = false;
 				Invoke ("End",2);
-				a = 1;
+				parked = 1;
 			}
 		}
 	}
