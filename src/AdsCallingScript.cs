@@ -81,15 +81,15 @@ public class AdsCallingScript : MonoBehaviour
 	{
 		Debug.Log ("**** Configure ADC SDK ****");
 		
-		//**#A Optional app configuration object that can be used to pass additional data to adcolony
+		// Optional app configuration object that can be used to pass additional data to adcolony
 		AppOptions app_options = new AppOptions();
-		//**#A Set an AdColony app user ID, if utilizing reward zones
+		// Set an AdColony app user ID, if utilizing reward zones
 		app_options.UserId = "foo";    
 		app_options.AdOrientation = AdOrientationType.AdColonyOrientationAll;  
-		//**#A Pass arbitrary data to AdColony using an AppOptions object
+		// Pass arbitrary data to AdColony using an AppOptions object
 		app_options.SetOption ("test_key","Happy Fun Time!");
 		
-		//**#A AdColony user metadata allows you to pass known user data to AdColony to be used for ad targeting
+		// AdColony user metadata allows you to pass known user data to AdColony to be used for ad targeting
 		UserMetadata user_metadata = new UserMetadata();
 		user_metadata.Age = 35;
 		user_metadata.Gender = "Male";
@@ -103,11 +103,11 @@ public class AdsCallingScript : MonoBehaviour
 		user_metadata.SetMetadata ("test_key_02","Happy Meta Time?");
 		
 		
-		//**#A Optional parameter in AppOptions to give the AdColony SDK your user metadata
+		// Optional parameter in AppOptions to give the AdColony SDK your user metadata
 		app_options.Metadata = user_metadata;
 		
 		
-		//**#A Configure the AdColony SDK with app options and an array of zones for your app
+		// Configure the AdColony SDK with app options and an array of zones for your app
 		string[] zone = {AdcolonyZone_ID_Android,AdcolonyZone_ID_Android};
 		Ads.Configure (AdcolonyApp_ID_Android, app_options, zone);
 		Invoke ("Request_Adcolony_Ad",5f);
@@ -116,7 +116,7 @@ public class AdsCallingScript : MonoBehaviour
 	void RequestAd()
 	{
 		Debug.Log ("**** Request Ad ****");
-		//**#A Optional ad options object, used for reward and additional configuration
+		// Optional ad options object, used for reward and additional configuration
 		AdOptions ad_options = new AdOptions();
 		ad_options.ShowPrePopup = true;
 		ad_options.ShowPostPopup = true;
@@ -127,7 +127,7 @@ public class AdsCallingScript : MonoBehaviour
 	
 	void PlayAd()
 	{
-		//**#A Show an AdColony interstitial ad if one is currently available
+		// Show an AdColony interstitial ad if one is currently available
 		if(Ad != null)
 		{
 			Ads.ShowAd(Ad);
