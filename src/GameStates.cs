@@ -4,8 +4,8 @@ using GameAnalyticsSDK;
 
 public class GameStates : MonoBehaviour
 {
-	int counter1;
-	int counter2;
+	int completed;
+	int failed;
 	public static int Counter = 0;
 
 	public GameObject LevelCompPanel;
@@ -13,8 +13,8 @@ public class GameStates : MonoBehaviour
 
 	void Start ()
 	{
-		counter1 = 0;
-		counter2 = 0;
+		completed = 0;
+		failed = 0;
 	}
 
 	// Update is called once per frame
@@ -29,12 +29,12 @@ public class GameStates : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the first call acts; counter2 latches, so repeated fail triggers give one panel and one
+	/// Only the first call acts; failed latches, so repeated fail triggers give one panel and one
 	/// analytics event.
 	/// </summary>
 	public void LevelFail ()
 	{
-		if (counter2 == 0) {
+		if (failed == 0) {
 			Time.timeScale = 0;	
 			Handheld.Vibrate ();
 			LevelFailPanel.SetActive (true);
@@ -43,7 +43,7 @@ public class GameStates : MonoBehaviour
 
 			GameManager.LogProgressionEvent(GAProgressionStatus.Fail , "World_01", "Stage_01", "Current Level is  " + Application.loadedLevel , 0);
 		}
-		counter2 = 1;
+		failed = 1;
 	}
 
 	IEnumerator Waittocomplete ()
@@ -55,9 +55,9 @@ public class GameStates : MonoBehaviour
 
 
 
-		// counter1 keeps the coin reward, unlock and analytics to one run per scene, even if
+		// completed keeps the coin reward, unlock and analytics to one run per scene, even if
 		// LevelComplete is called again.
-		if (counter1 == 0) {
+		if (completed == 0) {
 			PlayerPrefs.SetInt ("TotalCoins", PlayerPrefs.GetInt ("TotalCoins") + 100);
 
 			if (Application.loadedLevelName != "Level20") {
@@ -72,7 +72,7 @@ public class GameStates : MonoBehaviour
 			print ("OK");
 			FailAds_CompAdd ();
 
-			counter1 = 1;
+			completed = 1;
 
 			GameManager.LogProgressionEvent(GAProgressionStatus.Complete , "World_01", "Stage_01", "Current Level is  " + Application.loadedLevel , 0);
 		}
